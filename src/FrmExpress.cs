@@ -67,6 +67,7 @@ namespace JALRINOR
                     try
                     {
                         //触发
+                        t = true;
                         PSN = this.ModbusTCPReadString(25, 20).Replace("\0", string.Empty);
                         this.label1.Invoke(updateText);
                         if (t)

@@ -7,6 +7,25 @@ namespace JALRINOR.WebService
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://tempuri.org/", ConfigurationName="WebService.WMISoap")]
+    public interface WMISoap {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/WMI01", ReplyAction="*")]
+        string WMI01(string method);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class WMISoapClient : System.ServiceModel.ClientBase<JALRINOR.WebService.WMISoap>, JALRINOR.WebService.WMISoap {
+        
+        public WMISoapClient() {
+        }
+        
+        public string WMI01(string method) {
+            return base.Channel.WMI01(method);
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ServiceModel.MessageContractAttribute(WrapperName="WMI08", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
