@@ -21,7 +21,15 @@ namespace JALRINOR.WebService
         }
         
         public string WMI01(string method) {
-            return base.Channel.WMI01(method);
+            // 窗体在 UI 线程上同步调用：Mono 的 HTTP 通道会把内部回调投递到 UI 线程的同步上下文而死锁，调用期间不用该上下文
+            System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            try {
+                return base.Channel.WMI01(method);
+            }
+            finally {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+            }
         }
     }
     

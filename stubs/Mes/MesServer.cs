@@ -59,7 +59,6 @@ namespace Mes
                 byte[] body = Encoding.UTF8.GetBytes(envelope.ToString(SaveOptions.DisableFormatting));
                 context.Response.ContentType = "text/xml; charset=utf-8";
                 context.Response.ContentLength64 = body.Length;
-                context.Response.KeepAlive = false;
                 context.Response.OutputStream.Write(body, 0, body.Length);
                 context.Response.Close();
             }

@@ -1,7 +1,8 @@
 // PLC 的替代品（设备不在此重建）：在本机 502 端口提供保持寄存器的 Modbus TCP 服务器（功能码 3、16）。
 // 每行标准输入是一个产品：文本写入 25 起的寄存器（称重工站可用 | 分隔最多三段，分别写入 25、45、65），
-// 然后寄存器 5 置 1，等待程序写回 10（OK）或 11（NG）并打印结果。
+// 然后寄存器 5 置 1，等待程序写回 10（OK）或 11（NG）并打印结果；超时无应答则撤回触发（寄存器 5 置 0）。
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -25,7 +26,7 @@ namespace Plc
         }
 
         /// <summary>
-        /// 送入一个产品：写文本、触发寄存器 5，等待应答（10/11），超时返回 0
+        /// 送入一个产品：写文本、触发寄存器 5，等待应答（10/11）；超时撤回触发并返回 0
         /// </summary>
         public int Feed(string product, int timeoutMs = 20000)
         {
@@ -47,6 +48,8 @@ namespace Plc
                 if (answer == 10 || answer == 11)
                     return answer;
             }
+            lock (registers)
+                registers[5] = 0;
             return 0;
         }
 
@@ -60,9 +63,20 @@ namespace Plc
         }
 
         /// <summary>
-        /// 服务一个客户端连接：MBAP 报头 + PDU，功能码 3 读、16 写，其余回异常码 1
+        /// 服务一个客户端连接：MBAP 报头 + PDU，功能码 3 读、16 写，其余回异常码 1；客户端断开时结束
         /// </summary>
         private void Serve(TcpClient client)
+        {
+            try
+            {
+                Exchange(client);
+            }
+            catch (IOException)
+            {
+            }
+        }
+
+        private void Exchange(TcpClient client)
         {
             using (client)
             using (NetworkStream stream = client.GetStream())
