@@ -11,7 +11,6 @@ namespace JALRINOR
         [STAThread]
         static void Main(string[] args)
         {
-            Application.EnableVisualStyles();
             Application.Run(args.Length > 0 && args[0] == "Frmwt" ? (Form)new Frmwt("") : new FrmExpress(""));
         }
     }

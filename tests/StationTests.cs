@@ -95,23 +95,39 @@ namespace JALRINOR.Tests
         }
 
         /// <summary>
-        /// 在自己的 UI 线程上打开窗体，等它显示
+        /// 测试共用的 UI 线程（有消息循环），窗体都在它上面打开
         /// </summary>
-        static Form Open(Func<Form> create)
+        static readonly Control Ui = StartUi();
+
+        static Control StartUi()
         {
-            Form form = null;
-            ManualResetEvent shown = new ManualResetEvent(false);
+            Control host = null;
+            ManualResetEvent ready = new ManualResetEvent(false);
             Thread ui = new Thread(() =>
             {
-                form = create();
-                form.Shown += (s, e) => shown.Set();
-                Application.Run(form);
+                host = new Control();
+                IntPtr handle = host.Handle;
+                ready.Set();
+                Application.Run();
             });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
-            Assert.True(shown.WaitOne(30000), "窗体未显示");
-            return form;
+            ready.WaitOne();
+            return host;
+        }
+
+        /// <summary>
+        /// 在 UI 线程上创建并显示窗体
+        /// </summary>
+        static Form Open(Func<Form> create)
+        {
+            return (Form)Ui.Invoke((Func<Form>)(() =>
+            {
+                Form form = create();
+                form.Show();
+                return form;
+            }));
         }
 
         static void Close(Form form)
