@@ -13,6 +13,5 @@ CREATE TABLE IF NOT EXISTS Base_Log (
     LogMessage TEXT,
     Type VARCHAR(50),
     ClassName VARCHAR(100),
-    CreateTime DATETIME(3) NOT NULL,
-    KEY IX_Base_Log_IP_Type (LocalIP, Type)
+    CreateTime DATETIME(3) NOT NULL
 ) DEFAULT CHARACTER SET utf8mb4;
