@@ -107,7 +107,10 @@ namespace JALRINOR
                 tcpClient.Connect();
 
                 ProcessDelegate button = new ProcessDelegate(ButtonLimeColor);
-                this.radioButton1.Invoke(button);
+                if (this.IsHandleCreated)
+                {
+                    this.radioButton1.Invoke(button);
+                }
                 isTryingToCon = true;
 
             }
@@ -164,7 +167,7 @@ namespace JALRINOR
             string str = "";
             for (int i = 0; i < quantity; i++)
             {
-                str += register[i].ToString("X");
+                str += register[i].ToString("X4");
             }
             string dat = hexStrToStr(str);
             return hexStrToStr(str);
@@ -241,7 +244,7 @@ namespace JALRINOR
                 if (data != null)
                 {
                     //上传过站
-                        if (WI6041(LineNameBox.Text, StationBox.Text, KPNMBox.Text, psnnew[0]))
+                        if (WI6041(LineNameBox.Text, StationBox.Text, StationIDBox.Text, psnnew[0]))
                         {
 
                             //写日志
@@ -289,7 +292,8 @@ namespace JALRINOR
             }
             catch (Exception ex)
             {
-
+                //挂起的线程要恢复后才会终止
+                receiveDataThread.Resume();
             }
 
         }
@@ -298,6 +302,7 @@ namespace JALRINOR
             string encryptionStr = AES256_Encrypt(textToEncrypt, encryptionKey);
             WMISoapClient client = new WMISoapClient();
             string end = client.WMI01(encryptionStr);
+            client.Close();
 
             return (JObject)JsonConvert.DeserializeObject(end);
 

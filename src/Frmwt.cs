@@ -84,12 +84,16 @@ namespace JALRINOR
                     try
                     {
 
+                        t = true;
                         PSN = ModbusTCPReadString(25, 30).Replace("\0", string.Empty);     //产品序列号
                         PSN2 = ModbusTCPReadString(45, 20).Replace("\0", string.Empty);     //产品序列号
                         PSN3 = ModbusTCPReadString(65, 20).Replace("\0", string.Empty);     //产品序列号
                         //调用委托方法更新label显示
                         label1.Invoke(pLabelShow);
-                        ModbusTCPWrite(5, 10);
+                        if (t)
+                            ModbusTCPWrite(5, 10);
+                        else
+                            ModbusTCPWrite(5, 11);
 
                     }
                     catch (Exception ex)
@@ -112,7 +116,7 @@ namespace JALRINOR
             string hex = "";
             for (int i = 0; i < quantity; i++)
             {
-                hex += registers[i].ToString("X");  // 使用 X 格式化字符串转换为 16 进制
+                hex += registers[i].ToString("X4");  // 使用 X 格式化字符串转换为 16 进制
             }
             string hex2 = hexStrToStr(hex);  //16进制转10进制字符串
 
@@ -166,7 +170,10 @@ namespace JALRINOR
                 ProcessDelegate pButtonLimeColor = new ProcessDelegate(ButtonLimeColor);
 
                 //调用委托方法改变Button状态
-                radioButton1.Invoke(pButtonLimeColor);
+                if (this.IsHandleCreated)
+                {
+                    radioButton1.Invoke(pButtonLimeColor);
+                }
                 isTryingToCon = true;
             }
             catch (Exception ex)
@@ -268,18 +275,18 @@ namespace JALRINOR
                 StationIDBox.Text = (string)item["StationID"];
             }
 
-            if (WI601K(PSNBox.Text))
+            if (WI601K(ResultSplit[0]))
             {
-                JObject jo2 = WI1032(PSNBox.Text, SNMBox.Text, KPNMBox.Text, KPValueBox.Text);           //接收WI1032请求接口返回数据
+                JObject jo2 = WI1032(ResultSplit[0], SNMBox.Text, KPNMBox.Text, KPValueBox.Text);           //接收WI1032请求接口返回数据
                 if (jo2 != null)
                 {
-                    if (WI6041(PSNBox.Text, SNMBox.Text, KPNMBox.Text, ResultSplit[0]))
+                    if (WI6041(LineNameBox.Text, StationBox.Text, StationIDBox.Text, ResultSplit[0]))
                     {
                         Entity.Base_Log logmodel = new Entity.Base_Log();
                         logmodel.CreateUserID = JALRINOR.FrmLogin.LoginUserID;
                         logmodel.CreateUserName = JALRINOR.FrmLogin.loginUserName;
                         logmodel.LocalIP = JALRINOR.FrmLogin.LocalIP;
-                        logmodel.LogMessage = "重量:" + PSNBox.Text + ",称重条码:" + SNMBox.Text + ",工单号:" + KPNMBox.Text + ",MES条码:" + KPNMBox.Text;
+                        logmodel.LogMessage = "重量:" + PSNBox.Text + ",称重条码:" + SNMBox.Text + ",工单号:" + KPNMBox.Text + ",MES条码:" + KPValueBox.Text;
                         logmodel.Type = "称重";
                         logmodel.ClassName = typeof(FrmLogin).ToString();
                         System_Bll.WriteLogToDB(logmodel);
@@ -327,6 +334,8 @@ namespace JALRINOR
             }
             catch (Exception ex)
             {
+                //挂起的线程要恢复后才会终止
+                receiveDataThread.Resume();
             }
         }
 
@@ -341,6 +350,7 @@ namespace JALRINOR
             string EncrypString = AES256_Encrypt(textToEncrypt, encryptionKey);
             WebService.WMISoapClient client = new WebService.WMISoapClient();
             string result = client.WMI01(EncrypString);
+            client.Close();
             var message = (JObject)JsonConvert.DeserializeObject(result);
 
             return message;

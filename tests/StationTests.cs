@@ -82,9 +82,10 @@ namespace JALRINOR.Tests
 
             Assert.Equal(10, Stands.Plc.Feed(sn + ",12.5"));
             Assert.StartsWith("重量:12.5", Messages(wt)[0]);
+            Assert.Equal(11, Stands.Plc.Feed(sn + ",12.5"));
 
             SetText(wt, "KPValueBox", "");
-            Stands.Plc.Feed(sn + "B,12.6");
+            Assert.Equal(11, Stands.Plc.Feed(sn + "B,12.6"));
             Assert.StartsWith("WI1032接口调用失败：", Messages(wt)[0]);
 
             Assert.Equal(11, Stands.Plc.Feed(sn + "C"));

@@ -1,6 +1,6 @@
 // 工厂 MES 服务器的替代品（MES 不在此重建）：在配置文件指定的地址上应答 SOAP 操作 WMI01。
 // 请求按协议解码（Base64、AES-256-ECB、PKCS7，用给定的工站密钥），按 JSON 的 method 处理：
-// WI6027 按主机名查 stations.json；WI601K 拒绝空条码或已过站条码；WI1032 记下绑定；WI6041 记过站。
+// WI6027 按主机名查 stations.json；WI601K 拒绝空条码或已过站条码；WI1032 记下绑定；WI6041 核对线体/工站/工站ID 后记过站。
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -91,9 +91,13 @@ namespace Mes
                         bindings[(string)parameter["PSN"]] = (JObject)parameter;
                         return Reply(true, "OK");
                     case "MES_BA_WI6041":
-                        string psn = (string)parameter.SelectToken("content.testresult.psn");
+                        JToken result = parameter.SelectToken("content.testresult");
+                        string psn = (string)result["psn"];
                         if (string.IsNullOrEmpty(psn))
                             return Reply(false, "psn为空");
+                        if (!stations.Properties().Any(p => (string)p.Value["Line"] == (string)result["linename"]
+                            && (string)p.Value["Station"] == (string)result["testStationName"] && (string)p.Value["StationID"] == (string)result["testStationId"]))
+                            return Reply(false, "工站不符：" + result["linename"] + "/" + result["testStationName"] + "/" + result["testStationId"]);
                         passed.Add(psn);
                         return Reply(true, "OK");
                     default:
