@@ -2,8 +2,6 @@
 # 启动一个工站（默认 FrmExpress，参数 Frmwt 打开称重工站），同时在后台启动 MES 替代品
 set -e
 cd "$(dirname "$0")"
-# Mono 默认的挂起模式下，关闭窗体时的 Suspend/Abort 会使运行时断言失败而崩溃：用抢占式挂起
-export MONO_THREADS_SUSPEND=preemptive
 dotnet build -v q src/JALRINOR.csproj && dotnet build -v q stubs/Mes/Mes.csproj
 mono stubs/Mes/bin/Debug/net48/Mes.exe src/bin/Debug/net48/JALRINOR.exe.config YOUR_32_BYTE_ENCRYPTION_KEY_HERE YOUR_32_CHARACTER_AES_KEY_HERE__ &
 trap "kill $!" EXIT

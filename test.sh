@@ -7,10 +7,8 @@ if ! command -v mono >/dev/null || ! command -v Xvfb >/dev/null || [ ! -x /usr/s
 fi
 service mariadb start
 mysql < src/DB/JALRINOR.sql
-# Mono 默认的挂起模式下，关闭窗体时的 Suspend/Abort 会使运行时断言失败而崩溃：用抢占式挂起
-export MONO_THREADS_SUSPEND=preemptive
 if [ -z "$DISPLAY" ]; then
-    Xvfb :99 -screen 0 1280x800x24 &
+    Xvfb :99 -screen 0 1280x800x24 -noreset &
     export DISPLAY=:99
 fi
 dotnet test tests/JALRINOR.Tests.csproj

@@ -287,13 +287,11 @@ namespace JALRINOR
             //关闭后台服务
             try
             {
-                receiveDataThread.Suspend();
                 receiveDataThread.Abort();
             }
             catch (Exception ex)
             {
-                //挂起的线程要恢复后才会终止
-                receiveDataThread.Resume();
+
             }
 
         }

@@ -329,13 +329,10 @@ namespace JALRINOR
         {
             try
             {
-                receiveDataThread.Suspend();
                 receiveDataThread.Abort();
             }
             catch (Exception ex)
             {
-                //挂起的线程要恢复后才会终止
-                receiveDataThread.Resume();
             }
         }
 
