@@ -169,7 +169,6 @@ namespace JALRINOR
             {
                 str += register[i].ToString("X4");
             }
-            string dat = hexStrToStr(str);
             return hexStrToStr(str);
         }
         //转换方法
@@ -183,7 +182,6 @@ namespace JALRINOR
             }
             char[] charList = convertStr.ToCharArray();
             string chinStr = "";
-            string[] bytes = new string[charList.Length / 2];
             for (int i = 0; i < charList.Length / 2; i++)//奇数位为高位
             {
                 string byteHex = charList[2 * i].ToString() + charList[2 * i + 1].ToString();

@@ -118,8 +118,6 @@ namespace JALRINOR
             {
                 hex += registers[i].ToString("X4");  // 使用 X 格式化字符串转换为 16 进制
             }
-            string hex2 = hexStrToStr(hex);  //16进制转10进制字符串
-
             return hexStrToStr(hex);  //16进制转10进制字符串
         }
 
@@ -133,7 +131,6 @@ namespace JALRINOR
             }
             char[] arrStr = str.ToCharArray();    //拆分成字符串数组
             string returnStr = "";
-            string[] sArray = new string[arrStr.Length / 2];
             for (int i = 0; i < (arrStr.Length / 2); i++)
             {
                 string zero = arrStr[2 * i].ToString() + arrStr[2 * i + 1].ToString();
@@ -158,7 +155,7 @@ namespace JALRINOR
                     tcpClient.Disconnect();
                 }
                 tcpClient = new EasyModbus.ModbusClient(ip, port);  //Ip-Adress and Port of Modbus-TCP-Server	 
-                tcpClient.UnitIdentifier = Convert.ToByte(2);
+                tcpClient.UnitIdentifier = 2;
                 tcpClient.Baudrate = 9600;  //	Not necessary for ModbusTCP 
                 tcpClient.Parity = System.IO.Ports.Parity.None;    //	Not necessary for ModbusTCP	 
                 tcpClient.StopBits = System.IO.Ports.StopBits.One;    //	Not necessary for ModbusTCP 
@@ -348,9 +345,7 @@ namespace JALRINOR
             WebService.WMISoapClient client = new WebService.WMISoapClient();
             string result = client.WMI01(EncrypString);
             client.Close();
-            var message = (JObject)JsonConvert.DeserializeObject(result);
-
-            return message;
+            return (JObject)JsonConvert.DeserializeObject(result);
         }
 
         public bool t=true;
