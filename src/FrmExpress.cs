@@ -27,13 +27,13 @@ namespace JALRINOR
         //连接PLC
         Thread receiveDataThread;
         ModbusClient tcpClient;
-        //正在尝试连接	
-        bool isTryingToCon = false;
+        //已连接
+        bool isConnected = false;
 
         string encryptionKey = "YOUR_32_BYTE_ENCRYPTION_KEY_HERE";
         public string PSN = "";
         public string PSN2 = "";
-        public bool t =true;
+        public bool isOK = true;
 
         public delegate void ProcessDelegate();
 
@@ -67,10 +67,10 @@ namespace JALRINOR
                     try
                     {
                         //触发
-                        t = true;
+                        isOK = true;
                         PSN = this.ModbusTCPReadString(25, 20).Replace("\0", string.Empty);
                         this.label1.Invoke(updateText);
-                        if (t)
+                        if (isOK)
                             ModbusTCPWrite(5, 10);
                         else
                             ModbusTCPWrite(5, 11);
@@ -87,7 +87,7 @@ namespace JALRINOR
         //连接方法
         public void ConnectServer(string ip, int port)
         {
-            if (isTryingToCon)
+            if (isConnected)
             {
                 return;
             }
@@ -111,7 +111,7 @@ namespace JALRINOR
                 {
                     this.radioButton1.Invoke(button);
                 }
-                isTryingToCon = true;
+                isConnected = true;
 
             }
             catch (Exception ex)
@@ -154,7 +154,7 @@ namespace JALRINOR
             }
             catch (Exception ex)
             {
-                isTryingToCon = false;
+                isConnected = false;
                 tcpClient.Disconnect();
             }
             return dat;
@@ -201,7 +201,7 @@ namespace JALRINOR
             }
             catch (Exception ex)
             {
-                isTryingToCon = false;
+                isConnected = false;
                 tcpClient.Disconnect();
                 return;
             }
@@ -215,7 +215,7 @@ namespace JALRINOR
             JObject methodInfo = WI6027();
             if (methodInfo == null)
             {
-                t = false;
+                isOK = false;
                 //写日志
                 Base_Log troublelog = new Base_Log();
                 troublelog.CreateUserID = JALRINOR.FrmLogin.LoginUserID;
@@ -336,7 +336,7 @@ namespace JALRINOR
             JObject mm = MES_Interface(textToEncrypt, encryptionKey);
             if (mm["state"].ToString() == "false")
             {
-                t = false;
+                isOK = false;
                 //写日志
                 Base_Log troublelog = new Base_Log();
                 troublelog.CreateUserID = JALRINOR.FrmLogin.LoginUserID;
@@ -368,7 +368,7 @@ namespace JALRINOR
             JObject mm = MES_Interface(textToEncrypt, encryptionKey);
             if (mm["state"].ToString() == "false")
             {
-                t = false;
+                isOK = false;
                 //写日志
                 Base_Log troublelog = new Base_Log();
                 troublelog.CreateUserID = JALRINOR.FrmLogin.LoginUserID;
@@ -427,7 +427,7 @@ namespace JALRINOR
             JObject mm = MES_Interface(textToEncrypt, encryptionKey);
             if (mm["state"].ToString() == "false")
             {
-                t = false;
+                isOK = false;
                 //写日志
                 Base_Log troublelog = new Base_Log();
                 troublelog.CreateUserID = JALRINOR.FrmLogin.LoginUserID;

@@ -29,8 +29,8 @@ namespace JALRINOR
         //标定结果数据接收线程
         private Thread receiveDataThread;
 
-        //TCP already connectting
-        bool isTryingToCon = false;
+        //TCP already connected
+        bool isConnected = false;
 
         //modbusTCP客户端
         private EasyModbus.ModbusClient tcpClient;
@@ -84,13 +84,13 @@ namespace JALRINOR
                     try
                     {
 
-                        t = true;
+                        isOK = true;
                         PSN = ModbusTCPReadString(25, 30).Replace("\0", string.Empty);     //产品序列号
                         PSN2 = ModbusTCPReadString(45, 20).Replace("\0", string.Empty);     //产品序列号
                         PSN3 = ModbusTCPReadString(65, 20).Replace("\0", string.Empty);     //产品序列号
                         //调用委托方法更新label显示
                         label1.Invoke(pLabelShow);
-                        if (t)
+                        if (isOK)
                             ModbusTCPWrite(5, 10);
                         else
                             ModbusTCPWrite(5, 11);
@@ -145,7 +145,7 @@ namespace JALRINOR
         /// </summary>
         public void ConnectServer(string ip, int port)
         {
-            if (isTryingToCon)
+            if (isConnected)
                 return;
             try
             {
@@ -171,7 +171,7 @@ namespace JALRINOR
                 {
                     radioButton1.Invoke(pButtonLimeColor);
                 }
-                isTryingToCon = true;
+                isConnected = true;
             }
             catch (Exception ex)
             {
@@ -220,7 +220,7 @@ namespace JALRINOR
             }
             catch (Exception)
             {
-                isTryingToCon = false;
+                isConnected = false;
                 tcpClient.Disconnect();
 
             }
@@ -238,7 +238,7 @@ namespace JALRINOR
             }
             catch (Exception)
             {
-                isTryingToCon = false;
+                isConnected = false;
                 tcpClient.Disconnect();
 
             }
@@ -348,7 +348,7 @@ namespace JALRINOR
             return (JObject)JsonConvert.DeserializeObject(result);
         }
 
-        public bool t=true;
+        public bool isOK = true;
         /// <summary>
         /// WI6027
         /// </summary>
@@ -394,7 +394,7 @@ namespace JALRINOR
             JObject jo = MES_Interface(inputJSON, encryptionKey);
             if (jo["state"].ToString() == "false")
             {
-                t = false;
+                isOK = false;
                 //返回失败，异常记录日志
                 Entity.Base_Log logmodel = new Entity.Base_Log();
                 logmodel.CreateUserID = JALRINOR.FrmLogin.LoginUserID;
@@ -436,7 +436,7 @@ namespace JALRINOR
             JObject jo = MES_Interface(inputJSON, encryptionKey);
             if (jo["state"].ToString() == "false")
             {
-                t = false;
+                isOK = false;
                 Entity.Base_Log logmodel = new Entity.Base_Log();
                 logmodel.CreateUserID = JALRINOR.FrmLogin.LoginUserID;
                 logmodel.CreateUserName = JALRINOR.FrmLogin.loginUserName;
@@ -501,7 +501,7 @@ namespace JALRINOR
             JObject jo = MES_Interface(inputJSON, encryptionKey);
             if (jo["state"].ToString() == "false")
             {
-                t = false;
+                isOK = false;
                 Entity.Base_Log logmodel = new Entity.Base_Log();
                 logmodel.CreateUserID = JALRINOR.FrmLogin.LoginUserID;
                 logmodel.CreateUserName = JALRINOR.FrmLogin.loginUserName;
