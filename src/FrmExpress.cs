@@ -116,10 +116,10 @@ namespace JALRINOR
             }
             catch (Exception ex)
             {
-                ProcessDelegate label = new ProcessDelegate(ButtonRedColor);
+                ProcessDelegate button = new ProcessDelegate(ButtonRedColor);
                 if (this.IsHandleCreated)
                 {
-                    this.radioButton1.Invoke(label);
+                    this.radioButton1.Invoke(button);
                 }
 
                 return;
@@ -297,22 +297,22 @@ namespace JALRINOR
         {
             string encryptionStr = AES256_Encrypt(textToEncrypt, encryptionKey);
             WMISoapClient client = new WMISoapClient();
-            string end = client.WMI01(encryptionStr);
+            string result = client.WMI01(encryptionStr);
             client.Close();
 
-            return (JObject)JsonConvert.DeserializeObject(end);
+            return (JObject)JsonConvert.DeserializeObject(result);
 
         }
         public JObject WI6027()
         {
-            string data = "00:00:5E:00:53:01";
+            string Mac = "00:00:5E:00:53:01";
             string textToEncrypt = "{";
             textToEncrypt += "\"user\":\"sys\",";
             textToEncrypt += "\"password\":\"YOUR_PASSWORD\",";
             textToEncrypt += "\"method\":\"MES_BA_WI6027\",";
             textToEncrypt += "\"servername\":\"London\",";
             textToEncrypt += "\"methodparameter\":{";
-            textToEncrypt += "\"mac\":\"" + data + "\",";
+            textToEncrypt += "\"mac\":\"" + Mac + "\",";
             textToEncrypt += "\"hostName\":\"" + "workstation01.example" + "\"";
             textToEncrypt += "}}";
 
@@ -321,7 +321,7 @@ namespace JALRINOR
         }
         public bool WI601K(string BarCode)
         {
-            string data = "00:00:5E:00:53:01";
+            string Mac = "00:00:5E:00:53:01";
             string textToEncrypt = "{";
             textToEncrypt += "\"user\":\"sys\",";
             textToEncrypt += "\"password\":\"YOUR_PASSWORD\",";
@@ -330,11 +330,11 @@ namespace JALRINOR
             textToEncrypt += "\"methodparameter\":{";
             textToEncrypt += "\"BarCode\":\"" + BarCode + "\",";
             textToEncrypt += "\"HostName\":\"" + "workstation01.example" + "\",";
-            textToEncrypt += "\"Mac\":\"" + data + "\"";
+            textToEncrypt += "\"Mac\":\"" + Mac + "\"";
             textToEncrypt += "}";
             textToEncrypt += "}";
-            JObject mm = MES_Interface(textToEncrypt, encryptionKey);
-            if (mm["state"].ToString() == "false")
+            JObject jo = MES_Interface(textToEncrypt, encryptionKey);
+            if (jo["state"].ToString() == "false")
             {
                 isOK = false;
                 //写日志
@@ -342,7 +342,7 @@ namespace JALRINOR
                 troublelog.CreateUserID = JALRINOR.FrmLogin.LoginUserID;
                 troublelog.CreateUserName = JALRINOR.FrmLogin.loginUserName;
                 troublelog.LocalIP = FrmLogin.LocalIP;
-                troublelog.LogMessage = "WI601K接口调用失败：" + mm["content"].ToString();
+                troublelog.LogMessage = "WI601K接口调用失败：" + jo["content"].ToString();
                 troublelog.Type = "logo机";
                 troublelog.ClassName = typeof(FrmLogin).ToString();
                 System_Bll.WriteLogToDB(troublelog);
@@ -365,8 +365,8 @@ namespace JALRINOR
             textToEncrypt += "\"KP_NM\":\"" + KP_NM + "\",";
             textToEncrypt += "\"KP_Value\":\"" + KP_Value + "\"";
             textToEncrypt += "}}";
-            JObject mm = MES_Interface(textToEncrypt, encryptionKey);
-            if (mm["state"].ToString() == "false")
+            JObject jo = MES_Interface(textToEncrypt, encryptionKey);
+            if (jo["state"].ToString() == "false")
             {
                 isOK = false;
                 //写日志
@@ -374,14 +374,14 @@ namespace JALRINOR
                 troublelog.CreateUserID = JALRINOR.FrmLogin.LoginUserID;
                 troublelog.CreateUserName = JALRINOR.FrmLogin.loginUserName;
                 troublelog.LocalIP = FrmLogin.LocalIP;
-                troublelog.LogMessage = "WI1032接口调用失败：" + mm["content"].ToString();
+                troublelog.LogMessage = "WI1032接口调用失败：" + jo["content"].ToString();
                 troublelog.Type = "logo机";
                 troublelog.ClassName = typeof(FrmLogin).ToString();
                 System_Bll.WriteLogToDB(troublelog);
                 return null;
             }
             else
-                return mm;
+                return jo;
             
         }
         public bool WI6041(string Line, string Station, string StationID, string PSN)
@@ -424,8 +424,8 @@ namespace JALRINOR
             textToEncrypt += "\n\"errmessage\":\"\"} ";
             textToEncrypt += "\n}";
 
-            JObject mm = MES_Interface(textToEncrypt, encryptionKey);
-            if (mm["state"].ToString() == "false")
+            JObject jo = MES_Interface(textToEncrypt, encryptionKey);
+            if (jo["state"].ToString() == "false")
             {
                 isOK = false;
                 //写日志
@@ -433,7 +433,7 @@ namespace JALRINOR
                 troublelog.CreateUserID = JALRINOR.FrmLogin.LoginUserID;
                 troublelog.CreateUserName = JALRINOR.FrmLogin.loginUserName;
                 troublelog.LocalIP = FrmLogin.LocalIP;
-                troublelog.LogMessage = "WI6041接口调用失败：" + mm["content"].ToString();
+                troublelog.LogMessage = "WI6041接口调用失败：" + jo["content"].ToString();
                 troublelog.Type = "logo机";
                 troublelog.ClassName = typeof(FrmLogin).ToString();
                 System_Bll.WriteLogToDB(troublelog);

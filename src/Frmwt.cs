@@ -133,10 +133,10 @@ namespace JALRINOR
             string returnStr = "";
             for (int i = 0; i < (arrStr.Length / 2); i++)
             {
-                string zero = arrStr[2 * i].ToString() + arrStr[2 * i + 1].ToString();
-                uint unit = uint.Parse(zero, System.Globalization.NumberStyles.AllowHexSpecifier);//需要 using System.Globalization;
-                char sa = (char)unit;
-                returnStr += sa.ToString();
+                string byteHex = arrStr[2 * i].ToString() + arrStr[2 * i + 1].ToString();
+                uint value = uint.Parse(byteHex, System.Globalization.NumberStyles.AllowHexSpecifier);//需要 using System.Globalization;
+                char letter = (char)value;
+                returnStr += letter;
             }
             return returnStr;
         }
@@ -206,7 +206,7 @@ namespace JALRINOR
         {
 
             ConnectServer(ipAddress, port1);
-            string ss = "";
+            string dat = "";
             try
             {
                 int[] registers = tcpClient.ReadHoldingRegisters(startingAddress, quantity);
@@ -216,7 +216,7 @@ namespace JALRINOR
                 {
                     sb.Append(Convert.ToString(registers[i]) + "\n");
                 }
-                ss = sb.ToString();
+                dat = sb.ToString();
             }
             catch (Exception)
             {
@@ -224,7 +224,7 @@ namespace JALRINOR
                 tcpClient.Disconnect();
 
             }
-            return ss;
+            return dat;
         }
 
         private void ModbusTCPWrite(int address, int value)
