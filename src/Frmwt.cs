@@ -322,7 +322,7 @@ namespace JALRINOR
         public delegate void ProcessDelegate();
 
         [Obsolete]
-        private void FrmExpress_FormClosed(object sender, FormClosedEventArgs e)
+        private void Frmwt_FormClosed(object sender, FormClosedEventArgs e)
         {
             try
             {
@@ -785,7 +785,7 @@ namespace JALRINOR
             this.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.Name = "Frmwt";
             this.Text = "四码合一";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmExpress_FormClosed);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Frmwt_FormClosed);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
